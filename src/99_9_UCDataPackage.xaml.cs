@@ -1,0 +1,57 @@
+using System.Windows;
+using System.Windows.Controls;
+
+
+namespace Estimator
+{
+    public partial class UCDataPackage : UserControl
+    {
+        /// <summary>
+        /// Registered without metadata, so each defaults to null and has no change callback. The
+        /// XAML reads them through ElementName=ucDataPackage, not DataContext.
+        /// </summary>
+        public static DependencyProperty CommentTextProperty =
+                        DependencyProperty.Register("CommentText", typeof(string), typeof(UCDataPackage));
+        public static DependencyProperty TitleTextProperty =
+                        DependencyProperty.Register("TitleText", typeof(string), typeof(UCDataPackage));
+
+        public static DependencyProperty ItemsSourceProperty =
+                       DependencyProperty.Register("ItemsSource", typeof(object), typeof(UCDataPackage));
+
+        public UCDataPackage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Gets or sets the comment text.
+        /// </summary>
+        public string CommentText
+        {
+            // The as-cast yields null while the property is unset.
+            get { return GetValue(CommentTextProperty) as string; }
+            set { this.SetValue(CommentTextProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the title text.
+        /// </summary>
+        public string TitleText
+        {
+            get { return GetValue(TitleTextProperty) as string; }
+            set { this.SetValue(TitleTextProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the items source.
+        /// </summary>
+        public object ItemsSource
+        {
+            // Typed object, so the value is not checked here and the DataGrid binding receives it
+            // as is.
+            get { return (object)GetValue(ItemsSourceProperty); }
+            set { this.SetValue(ItemsSourceProperty, value); }
+        }
+
+    }
+}
