@@ -34,7 +34,7 @@ namespace Estimator
         /// the choices as they stand, so earlier picks survive the dialog being reopened. A missing
         /// file shows a message and leaves headers empty, so the next call tries again.
         /// </summary>
-        public static void initData(ObservableCollection<String> headers, String inputPath, List<ObservableCollection<String>> listsOfChoices, ClearChoices clearChoices, AddSpecialValues addSpecialValues)
+        public static void initData(ObservableCollection<String> headers, String inputPath, List<ObservableCollection<String>> listsOfChoices, ClearChoices clearChoices, AddSpecialValues addSpecialValues = null)
         {
             //only do it once for a context
             if (headers.Count() == 0)
