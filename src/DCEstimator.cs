@@ -20,11 +20,6 @@ namespace Estimator
         private string _covCarcassPersistenceSensoringName;
         private string _covCarcassPersistenceRight;
         private string _covCarcassPersistenceLeft;
-        /// <summary>
-        /// The attribute sits on the field, but Validator.getError is called with property names.
-        /// TurbineCol itself carries no attribute.
-        /// </summary>
-        [Required(ErrorMessage = "A Turbine  column must be chosen (DlgFatalities)")]
         private string _TurbineCol;
         private string _covCasQuotedPlotSizeOrNULL;
         private string _covCasQuotedPropSearchOrNA;
@@ -241,6 +236,7 @@ namespace Estimator
             }
         }
 
+        [Required(ErrorMessage = "A Turbine  column must be chosen (DlgFatalities)")]
         public string TurbineCol
         {
             get { return _TurbineCol; }

@@ -21,6 +21,7 @@ namespace Estimator.Tests
             ctx.CovCarcassPersistenceSensoringName = "Event";
             ctx.CovCasDate = "Date";
             ctx.CovCasLastSearch = "Previous";
+            ctx.TurbineCol = "Turbine";
             ctx.NumTurbinesSite = 100;
             ctx.NumTurbinesInStudy = 10;
             ctx.NumBootSample = 500;
@@ -42,6 +43,7 @@ namespace Estimator.Tests
             ctx.RExeInstalledPath = "";
             ctx.CovSEResponse = null;
             ctx.CovCasDate = null;
+            ctx.TurbineCol = null;
             ctx.NumTurbinesSite = 0;
             ctx.NumBootSample = 10001;
             ctx.Alpha = 1;
@@ -53,6 +55,7 @@ namespace Estimator.Tests
                 "A path to the R installation is required.",
                 "A Response column must be chosen. (Specify Searcher Efficiency Model).",
                 "A Date column must be chosen (Select Fatality Summary Groups)",
+                "A Turbine  column must be chosen (DlgFatalities)",
                 "A number greater than 0 is required.",
                 "A number between 1 and 10,000 is required.",
                 "The alpha value must fall between .001 and .999" }.OrderBy(m => m), errors.OrderBy(m => m));
