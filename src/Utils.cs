@@ -44,7 +44,10 @@ namespace Estimator
                     MessageBox.Show(String.Format("The input file {0} could not be found.", inputPath));
                     return;
                 }
-                CtlEstimator.readheaderList(headers, new FileStream(inputPath, FileMode.Open));
+                using (var stream = new FileStream(inputPath, FileMode.Open))
+                {
+                    CtlEstimator.readheaderList(headers, stream);
+                }
                 clearChoices();
 
 
