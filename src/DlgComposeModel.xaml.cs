@@ -60,10 +60,12 @@ namespace Estimator
                 ModelText = stackAsString(); //update the display
                 if (ModelNeedsCov)
                 {
-                    // The removal event fires only when no copy of the covariate remains elsewhere
-                    // in the model. A duplicate still in use keeps it counted.
+                    // The covariate leaves ModelCovariates, and the removal event fires, only when
+                    // no copy of it remains elsewhere in the model. A duplicate still in use keeps
+                    // it counted.
                     if (!ModelStack.Contains(saveLast))
                     {
+                        ModelCovariates.Remove(saveLast);
                         if (EventCovariateRemoved != null)
                         {
                             EventCovariateRemoved(this, new TEventArgs<string>(saveLast));
@@ -103,10 +105,12 @@ namespace Estimator
             }
             if (!String.IsNullOrEmpty(selectedCovariate))
             {
-                // The added event fires only on the first occurrence. Repeats are still pushed,
-                // which keeps each add matched to the removal check in clearLast.
+                // The covariate joins ModelCovariates, and the added event fires, only on the first
+                // occurrence. Repeats are still pushed, which keeps each add matched to the
+                // removal check in clearLast.
                 if (!ModelStack.Contains(selectedCovariate))
                 {
+                    ModelCovariates.Add(selectedCovariate);
                     if (EventCovariateAdded != null)
                     {
                         EventCovariateAdded(this, new TEventArgs<string>(selectedCovariate));
