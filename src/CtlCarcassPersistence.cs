@@ -28,10 +28,11 @@ namespace Estimator
             {
                 DlgCarcassPersistenceCov = new DlgCarcassPersistenceCov();
                 DlgCarcassPersistenceCov.DataContext = DCEstimator.TheContext;
-                DlgCarcassPersistenceCov.dlgComposeModel.ModelStack = DCEstimator.TheContext.DCCarcassPersistence.ModelStack;
                 // This runs before registerListeners, so list and selection changes made while
                 // loading data never reach this class's SelectionChanged handlers.
                 initData(DCEstimator.TheContext.HeadersCarcassPersistence, DCEstimator.TheContext.CPPath, DCEstimator.TheContext.DCCarcassPersistence.ListsOfChoices);
+                // Handed over after initData, whose clearChoices may replace the stack.
+                DlgCarcassPersistenceCov.dlgComposeModel.ModelStack = DCEstimator.TheContext.DCCarcassPersistence.ModelStack;
                 registerListeners();
                 DlgCarcassPersistenceCov.ShowDialog();
             }
@@ -56,8 +57,8 @@ namespace Estimator
             DCEstimator.TheContext.ModelCovCarcassPersistence.Clear();
             DCEstimator.TheContext.DCCarcassPersistence.ModelChoices.Clear();
             DCEstimator.TheContext.CPModel = null;
-            // Replaces the stack rather than clearing it, so a stack already handed to a
-            // DlgComposeModel keeps its contents.
+            // Replaces the stack rather than clearing it; showDialog hands this stack to the
+            // DlgComposeModel after initData.
             DCEstimator.TheContext.DCCarcassPersistence.ModelStack = new Stack<string>();
             foreach (System.Collections.ObjectModel.ObservableCollection<string> choices in DCEstimator.TheContext.DCCarcassPersistence.ListsOfChoices)
             {

@@ -29,8 +29,8 @@ namespace Estimator
             DCEstimator.TheContext.CovSEResponse = null;
             DCEstimator.TheContext.ModelCovSE.Clear();
             DCEstimator.TheContext.SEModel = null;
-            // A new stack rather than Clear, so a stack already passed to a DlgComposeModel is
-            // left untouched.
+            // A new stack rather than Clear; showDialog hands this stack to the DlgComposeModel
+            // after initData.
             DCEstimator.TheContext.DCSearchEfficiency.ModelStack = new Stack<string>();
             foreach (System.Collections.ObjectModel.ObservableCollection<string> choices in DCEstimator.TheContext.DCSearchEfficiency.ListsOfChoices)
             {
@@ -46,9 +46,10 @@ namespace Estimator
             try
             {
                 DlgSearchEfficiency = new DlgSearchEfficiency();
-                DlgSearchEfficiency.dlgComposeModel.ModelStack = DCEstimator.TheContext.DCSearchEfficiency.ModelStack;
                 DlgSearchEfficiency.DataContext = DCEstimator.TheContext;
                 initData(DCEstimator.TheContext.HeadersSearchEfficiency, DCEstimator.TheContext.SEPath, DCEstimator.TheContext.DCSearchEfficiency.ListsOfChoices);
+                // Handed over after initData, whose clearChoices may replace the stack.
+                DlgSearchEfficiency.dlgComposeModel.ModelStack = DCEstimator.TheContext.DCSearchEfficiency.ModelStack;
                 // Listeners are attached after initData, so loading data does not trigger the
                 // handlers below.
                 registerListeners();
