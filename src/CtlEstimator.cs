@@ -46,7 +46,7 @@ namespace Estimator {
         /// </summary>
         private DCEstimator getTheDCEstimator() {
              try {
-                 DCEstimator ctx = null;
+                 DCEstimator ctx = DCEstimator.TheContext;
                  if (ctx == null) {
                      ctx = DCEstimator.TheContext;
                  } else {
