@@ -233,6 +233,7 @@ namespace Estimator
                 }
                 i++;
             }
+            reader.Close();
         }
 
         private CsvReader Reader { get; set; }

@@ -51,6 +51,18 @@ namespace Estimator.Tests
         }
 
         [Fact]
+        public void leavesTheFileFreeForTheNextRunToWrite()
+        {
+            var path = Path.GetTempFileName();
+            File.WriteAllLines(path, new[] { "\"Title\"", "\"A\",\"B\"", "1,2" });
+
+            new CvsParser(path);
+
+            using (new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.None)) { }
+            File.Delete(path);
+        }
+
+        [Fact]
         public void aTableWithNoDataHasNoRows()
         {
             var parser = parse("\"Only a title\"");
