@@ -36,9 +36,9 @@ namespace Estimator
         /// </summary>
         void registerListeners()
         {
-            // Attached in the constructor, so it runs before any Closing handler added later, such
-            // as a controller's validation.
-            Closing += (s, e) =>
+            // Detached on Closed, not Closing, so a close that a later Closing handler, such as a
+            // controller's validation, cancels keeps the dialog's handlers.
+            Closed += (s, e) =>
             {
                 cmbRight.SelectionChanged -= selectionChangedHandler;
                 cmbFailureTimeDist.SelectionChanged -= selectionChangedHandler;
