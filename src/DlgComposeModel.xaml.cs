@@ -22,7 +22,9 @@ namespace Estimator
             InitializeComponent();
             lstCovariateChoices.MouseDoubleClick += (s, e) =>
             {
-                // Double-clicking anywhere in the list uses whatever item is currently selected.
+                // Double-clicking anywhere in the list uses whatever item is currently selected;
+                // with none selected it does nothing.
+                if (lstCovariateChoices.SelectedItem == null) { return; }
                 string selectedCovariate = lstCovariateChoices.SelectedItem.ToString();
                 addCovToModel(selectedCovariate);
             };
