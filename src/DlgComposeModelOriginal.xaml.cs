@@ -181,13 +181,13 @@ namespace Estimator
         /// used.
         /// </summary>
         public Stack<string> ModelStack { get; set; }
-        public static DependencyProperty ModelTextProperty = DependencyProperty.Register("ModelText", typeof(string), typeof(DlgComposeModel), new PropertyMetadata(null));
+        public static DependencyProperty ModelTextProperty = DependencyProperty.Register("ModelText", typeof(string), typeof(DlgComposeModelOriginal), new PropertyMetadata(null));
         public string ModelText
         {
             get { return this.GetValue(ModelTextProperty) as string; }
             set { this.SetValue(ModelTextProperty, value); }
         }
-        public static DependencyProperty ModelCovariatesProperty = DependencyProperty.Register("ModelCovariates", typeof(IEnumerable), typeof(DlgComposeModel), new PropertyMetadata(null));
+        public static DependencyProperty ModelCovariatesProperty = DependencyProperty.Register("ModelCovariates", typeof(IEnumerable), typeof(DlgComposeModelOriginal), new PropertyMetadata(null));
         /// <summary>
         /// The property is registered as IEnumerable, but the getter returns null unless the value
         /// is an IList&lt;string&gt;.
@@ -197,7 +197,7 @@ namespace Estimator
             get { return this.GetValue(ModelCovariatesProperty) as IList<string>; }
             set { this.SetValue(ModelCovariatesProperty, value); }
         }
-        public static DependencyProperty CovariatesSourceProperty = DependencyProperty.Register("CovariatesSource", typeof(IEnumerable), typeof(DlgComposeModel), new PropertyMetadata(null));
+        public static DependencyProperty CovariatesSourceProperty = DependencyProperty.Register("CovariatesSource", typeof(IEnumerable), typeof(DlgComposeModelOriginal), new PropertyMetadata(null));
         public IEnumerable CovariatesSource
         {
             get { return this.GetValue(CovariatesSourceProperty) as IEnumerable; }
