@@ -49,8 +49,8 @@ namespace Estimator
         }
         /// <summary>
         /// Puts the placeholder options at the top of their own lists. The placeholders go only
-        /// into these two lists, so selecting one copies it into every other list through
-        /// addChoiceToOthers when the selection later moves away.
+        /// into these two lists, and addChoiceToOthers keeps them out of every other list when the
+        /// selection later moves away.
         /// </summary>
         public void addSpecialValues()
         {
@@ -117,8 +117,7 @@ namespace Estimator
 
         /// <summary>
         /// Removing a summary column returns it to every choice list. If nothing is selected,
-        /// removeValue is null, so Remove does nothing but addChoiceToOthers still adds null to
-        /// lists that lack it.
+        /// removeValue is null, so Remove and addChoiceToOthers do nothing.
         /// </summary>
         private void summaryListRemove(RoutedEventArgs e)
         {

@@ -90,10 +90,12 @@ namespace Estimator
 
         /// <summary>
         /// Adds the item only where it is missing, so repeated releases never create duplicates.
-        /// Order is not kept; a returned item goes to the end.
+        /// Order is not kept; a returned item goes to the end. Nothing (null) and the placeholder
+        /// options are no columns, so they are never offered in the other lists.
         /// </summary>
         public static void addChoiceToOthers(string previousItem, List<ObservableCollection<String>> listsOfChoices)
         {
+            if (previousItem == null || previousItem == DCEstimator.Assumed100Pct || previousItem == DCEstimator.NotKnown) { return; }
             //if there was a previous selection, add it back to the collection of choices
             foreach (ObservableCollection<String> alist in listsOfChoices)
             {

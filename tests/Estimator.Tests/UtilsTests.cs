@@ -23,5 +23,17 @@ namespace Estimator.Tests
             Assert.Equal(new[] { "Turbine", "Date" }, turbine);
             Assert.Equal(new[] { "Date", "Turbine" }, date);
         }
+
+        [Fact]
+        public void aPlaceholderLeftForAColumnIsNotOfferedInTheOtherLists()
+        {
+            var percentSearchable = new ObservableCollection<string> { DCEstimator.Assumed100Pct, "Searchable" };
+            var date = new ObservableCollection<string> { "Searchable" };
+            var lists = new List<ObservableCollection<string>> { percentSearchable, date };
+
+            Utils.addChoiceToOthers(DCEstimator.Assumed100Pct, lists);
+
+            Assert.Equal(new[] { "Searchable" }, date);
+        }
     }
 }
