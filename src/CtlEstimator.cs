@@ -303,7 +303,6 @@ namespace Estimator {
                 proc.StartInfo.FileName = DCEstimator.TheContext.RExeInstalledPath;
                 proc.StartInfo.Arguments = "--no-save";
                 proc.StartInfo.CreateNoWindow = true;
-                proc.EnableRaisingEvents = true;
                 proc.StartInfo.UseShellExecute = false;
                 proc.StartInfo.RedirectStandardInput = true;
                 proc.StartInfo.RedirectStandardError = true;
@@ -323,16 +322,19 @@ namespace Estimator {
                 ErrorOut = proc.StandardError.ReadToEnd();
                 proc.StandardError.Close();
                 // RProcess must be set before the Exited handler can run, because handleRExit
-                // reads the exit code from it.
+                // reads the exit code from it. The previous run's process is released here.
+                if (RProcess != null) { RProcess.Dispose(); }
                 RProcess = proc;
                 // These handlers are attached only after stderr has been read to the end, and
-                // BeginErrorReadLine is never called. Exited is raised because EnableRaisingEvents
-                // is true.
+                // BeginErrorReadLine is never called. EnableRaisingEvents is set only after Exited
+                // is attached: R has most likely exited by now, and setting it then still raises
+                // Exited once.
                 proc.ErrorDataReceived += (s, e) => 
                 { 
                     MessageBox.Show("Message from process: " + e.Data); 
                 };
                 proc.Exited += (s,e) => handleRExit(s,e);
+                proc.EnableRaisingEvents = true;
 
                 
 
