@@ -203,37 +203,38 @@ namespace Estimator
         /// </summary>
         public CvsParser(string path)
         { 
-            StreamReader reader = new StreamReader(path);
-            // A package is always added first, so DataPackages is never empty even for an empty
-            // file.
-            CurrentPackage = new DataPackage();
-            DataPackages.Add(CurrentPackage);
-            string line = null;
-            int i = 0;
-            while ((line = reader.ReadLine()) != null)
+            using (StreamReader reader = new StreamReader(path))
             {
-                switch (this.currentState)
+                // A package is always added first, so DataPackages is never empty even for an empty
+                // file.
+                CurrentPackage = new DataPackage();
+                DataPackages.Add(CurrentPackage);
+                string line = null;
+                int i = 0;
+                while ((line = reader.ReadLine()) != null)
                 {
-                    case CvsParserStates.hasComment:
-                      expectHeaderOrComment(line, CurrentPackage.Header, CurrentPackage.Comments);
-                      break;
-                    // Header and data states take the same next lines; data must follow a header.
-                    case CvsParserStates.hasHeader:
-                      expectDataOrBlankOrComment(line, CurrentPackage.Data, CurrentPackage.Comments);
-                      break;
-                    case CvsParserStates.hasData:
-                       expectDataOrBlankOrComment(line, CurrentPackage.Data, CurrentPackage.Comments);
-                       break;
-                    case CvsParserStates.hasBlank:
-                       // A blank line ends a dataset, so the next line opens a fresh package.
-                       CurrentPackage = new DataPackage();
-                       DataPackages.Add(CurrentPackage);
-                       expectHeaderOrComment(line, CurrentPackage.Header, CurrentPackage.Comments);
-                       break;
+                    switch (this.currentState)
+                    {
+                        case CvsParserStates.hasComment:
+                          expectHeaderOrComment(line, CurrentPackage.Header, CurrentPackage.Comments);
+                          break;
+                        // Header and data states take the same next lines; data must follow a header.
+                        case CvsParserStates.hasHeader:
+                          expectDataOrBlankOrComment(line, CurrentPackage.Data, CurrentPackage.Comments);
+                          break;
+                        case CvsParserStates.hasData:
+                           expectDataOrBlankOrComment(line, CurrentPackage.Data, CurrentPackage.Comments);
+                           break;
+                        case CvsParserStates.hasBlank:
+                           // A blank line ends a dataset, so the next line opens a fresh package.
+                           CurrentPackage = new DataPackage();
+                           DataPackages.Add(CurrentPackage);
+                           expectHeaderOrComment(line, CurrentPackage.Header, CurrentPackage.Comments);
+                           break;
+                    }
+                    i++;
                 }
-                i++;
             }
-            reader.Close();
         }
 
         private CsvReader Reader { get; set; }
