@@ -489,7 +489,7 @@ namespace Estimator {
                 { "ColLastSearch", DCEstimator.TheContext.CovCasLastSearch},
                 { "ColQuotedPlotSizeOrNULL", "NULL" },
                 { "ColQuotedPropSearchOrNA", DCEstimator.TheContext.CovCasQuotedPropSearchOrNA == DCEstimator.Assumed100Pct ? "NA" : string.Format("\"{0}\"",DCEstimator.TheContext.CovCasQuotedPropSearchOrNA)},
-                { "Alpha", DCEstimator.TheContext.Alpha.ToString()},
+                { "Alpha", DCEstimator.TheContext.Alpha.ToString(System.Globalization.CultureInfo.InvariantCulture)},
                 { "NumSamples", DCEstimator.TheContext.NumBootSample.ToString()},
                 { "NumTurbinesSite", DCEstimator.TheContext.NumTurbinesSite.ToString()},
                 { "NumTurbinesInStudy", DCEstimator.TheContext.NumTurbinesInStudy.ToString()},

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Data;
+using System.Globalization;
 using System.Data.OleDb;
 using System.IO;
 using LumenWorks.Framework.IO.Csv;
@@ -53,7 +54,8 @@ namespace Estimator
                 // reflected.
                 if (_DataTable == null)
                 {
-                    _DataTable = new DataTable();
+                    // R writes its numbers with a dot, whatever the user's culture.
+                    _DataTable = new DataTable() { Locale = CultureInfo.InvariantCulture };
                     string preHeader = "";
                     if (this.Data.Count > 0)
                     {
@@ -92,7 +94,7 @@ namespace Estimator
                 float f;
                 // Float is tried before DateTime, so a value such as "1" becomes a float column
                 // even if later rows hold other text.
-                if (float.TryParse(value, out f)) { t = typeof(float); }
+                if (float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) { t = typeof(float); }
                 else
                 {
                     DateTime d;

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace Estimator.Tests
@@ -48,6 +50,23 @@ namespace Estimator.Tests
             var byDate = parser.DataPackages[1].DataTable;
             Assert.Equal(typeof(DateTime), byDate.Columns["Date"].DataType);
             Assert.Equal(new DateTime(2020, 5, 1), byDate.Rows[0]["Date"]);
+        }
+
+        [Fact]
+        public void readsTheDotAsTheDecimalPointWhateverTheUsersCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var table = parse("\"Title\"", "\"A\",\"B\"", "1.5,2").DataPackages.Single().DataTable;
+
+                Assert.Equal(1.5f, table.Rows[0]["A"]);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
