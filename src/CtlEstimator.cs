@@ -98,7 +98,11 @@ namespace Estimator {
                 }
             };
 
-            EstimatorWindow.btnLastOutput.Click += (s,e) => res();
+            // Before any run, or once a result file is gone, there is nothing to read.
+            EstimatorWindow.btnLastOutput.Click += (s,e) =>
+            {
+                try { res(); } catch (Exception x) { MessageBox.Show("Unable to show the last output.\n" + x.Message); }
+            };
 
             EstimatorWindow.btnRInput.Click += (s, e) => showRInputWindow();
 
