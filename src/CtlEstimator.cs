@@ -149,7 +149,7 @@ namespace Estimator {
                 }
                 if (CtlCarcassPersistence == null) { CtlCarcassPersistence = new CtlCarcassPersistence(); } else { CtlCarcassPersistence.showDialog(); }
             };
-            EstimatorWindow.EventFatatitiesCovariates += (s0,e0) => 
+            EstimatorWindow.EventFatalitiesCovariates += (s0,e0) => 
             {
                 if (string.IsNullOrEmpty(DCEstimator.TheContext.CasPath))
                 {

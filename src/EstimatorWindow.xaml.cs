@@ -24,11 +24,7 @@ namespace Estimator
         public event EventHandler EventSelectSearchEfficiency;
         public event EventHandler EventSelectCarcassPersistence;
         public event EventHandler EventGo;
-        /// <summary>
-        /// Raised by btnFatalitiesCovariates; the name is kept as spelled, so subscribers must use
-        /// it exactly.
-        /// </summary>
-        public event EventHandler EventFatatitiesCovariates;
+        public event EventHandler EventFatalitiesCovariates;
         public event EventHandler EventSearchEfficiencyCovariates;
         public event EventHandler EventCarcassPersistenceCovariates;
 
@@ -84,8 +80,8 @@ namespace Estimator
             };
             this.btnFatalitiesCovariates.Click += (s, e) =>
             {
-                if (EventFatatitiesCovariates != null)
-                    this.EventFatatitiesCovariates(s, e);
+                if (EventFatalitiesCovariates != null)
+                    this.EventFatalitiesCovariates(s, e);
             };
 
         }//--- end method ---
