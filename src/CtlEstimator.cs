@@ -101,7 +101,7 @@ namespace Estimator {
             // Before any run, or once a result file is gone, there is nothing to read.
             EstimatorWindow.btnLastOutput.Click += (s,e) =>
             {
-                try { res(); } catch (Exception x) { MessageBox.Show("Unable to show the last output.\n" + x.Message); }
+                try { showResultsWindow(); } catch (Exception x) { MessageBox.Show("Unable to show the last output.\n" + x.Message); }
             };
 
             EstimatorWindow.btnRInput.Click += (s, e) => showRInputWindow();
@@ -384,7 +384,7 @@ namespace Estimator {
         /// </summary>
         private void showResults() {
             // switch to UI thread
-            EstimatorWindow.Dispatcher.Invoke(new Results(res));
+            EstimatorWindow.Dispatcher.Invoke(new Results(showResultsWindow));
         }
         private void loadGrid(DataPackage dataPackage, string title, StackPanel stkDataPackages) {
             var dataPackageView = new UCDataPackage() { TitleText = title, CommentText = joinComments(dataPackage.Comments) };
@@ -422,17 +422,17 @@ namespace Estimator {
             }
             return comment;
         }
-        private void res() {
+        private void showResultsWindow() {
             
 
             var win = new DlgResults();
             //-----------------------------------------------------------------------
             // ObservedAndBootStrap
             //-----------------------------------------------------------------------
-            var tile = "Results: Observed and BootStraps";
+            var title = "Results: Observed and BootStraps";
             var path = DCEstimator.TheContext.ObservedAndBootStrapPath;
             
-            loadGrid(path,tile,win.stkDataPackages);
+            loadGrid(path,title,win.stkDataPackages);
             
             //-----------------------------------------------------------------------
             // EstimateSize
@@ -446,8 +446,8 @@ namespace Estimator {
             // FatalitiesEstimate
             //-----------------------------------------------------------------------
             path = DCEstimator.TheContext.FatalitiesEstimatePath;
-            tile = "Results: Fatalities Estimate";
-            loadGrid(path,tile, win.stkDataPackages);
+            title = "Results: Fatalities Estimate";
+            loadGrid(path,title, win.stkDataPackages);
             
             
             var window = new Window() { Content = win, Title = "Results" };
