@@ -65,7 +65,7 @@ namespace Estimator
         /// <summary>
         /// Range covers every positive int. A stored zero or negative value fails validation.
         /// </summary>
-        [Range(1, 2147483647, ErrorMessage = "A number greater than 0 is required.")]
+        [Range(1, int.MaxValue, ErrorMessage = "A number greater than 0 is required.")]
         public int NumTurbinesSite
         {
             // The cast assumes the setting is defined as an int. A missing key or another type
@@ -79,7 +79,7 @@ namespace Estimator
             }
         }
 
-        [Range(1, 2147483647, ErrorMessage = "A number greater than 0 is required.")]
+        [Range(1, int.MaxValue, ErrorMessage = "A number greater than 0 is required.")]
         public int NumTurbinesInStudy
         {
             get { return (int)Properties.Settings.Default["_NumTurbinesInStudy"]; }
