@@ -13,7 +13,7 @@ namespace Estimator
         private void Application_Startup(object sender, StartupEventArgs e)
         {
             EstimatorWindow window = new EstimatorWindow();
-            CtlEstimator est = new CtlEstimator(window);
+            new CtlEstimator(window);
             // Class handlers apply to every TextBox in the app, including ones created later, so
             // this runs once at startup.
             EventManager.RegisterClassHandler(typeof(TextBox),

@@ -103,7 +103,6 @@ namespace Estimator
             DlgCarcassPersistenceCov.dlgComposeModel.EventCovariateRemoved += (s, e) =>
             {
                 string choice = e.Value;
-                var choices = DCEstimator.TheContext.DCCarcassPersistence.ModelChoices;
                 Utils.addChoiceToOthers(choice, DCEstimator.TheContext.DCCarcassPersistence.ListsOfChoices);
                 // ResponseChoices gets the covariate back here, on top of whatever
                 // addChoiceToOthers restores.

@@ -504,12 +504,12 @@ namespace Estimator {
         private string coefOrNA(string coefString) 
         {
             // Example: "\"a\", \"c\"" becomes c("a", "c"). Null or empty becomes the R value NA.
-            if (string.IsNullOrEmpty(coefString)) { return "NA"; } else { var str = string.Format("c({0})", coefString); return str; }
+            if (string.IsNullOrEmpty(coefString)) { return "NA"; } else { return string.Format("c({0})", coefString); }
         }
         private string modelOrNA(string modelString) 
         {
             // Example: "x" becomes c("x"). Null or empty becomes NA.
-            if (string.IsNullOrEmpty(modelString)) { return "NA"; } else { var str = string.Format("c(\"{0}\")", modelString); return str; }
+            if (string.IsNullOrEmpty(modelString)) { return "NA"; } else { return string.Format("c(\"{0}\")", modelString); }
         }
         private string getCoefList(IList<string> list, List<string> staticCoef)
         {
@@ -587,8 +587,7 @@ namespace Estimator {
                     Grid.SetRow(cb, i);
                     Grid.SetColumn(cb, 1);
                 }
-            } catch (Exception x) {
-                string tmp = x.Message;
+            } catch (Exception) {
             }
         }
         

@@ -212,7 +212,6 @@ namespace Estimator
                 CurrentPackage = new DataPackage();
                 DataPackages.Add(CurrentPackage);
                 string line = null;
-                int i = 0;
                 while ((line = reader.ReadLine()) != null)
                 {
                     switch (this.currentState)
@@ -234,7 +233,6 @@ namespace Estimator
                            expectHeaderOrComment(line, CurrentPackage.Header, CurrentPackage.Comments);
                            break;
                     }
-                    i++;
                 }
             }
         }

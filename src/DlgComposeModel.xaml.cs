@@ -146,8 +146,7 @@ namespace Estimator
         {
             // A Stack enumerates newest first, so the array is reversed to show entries in the
             // order they were added. Example: pushing a, +, b gives "a + b".
-            string output = String.Join(" ", ModelStack.ToArray().Reverse());
-            return output;
+            return String.Join(" ", ModelStack.ToArray().Reverse());
         }
         private bool ModelNeedsOp
         {

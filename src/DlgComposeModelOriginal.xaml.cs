@@ -27,8 +27,7 @@ namespace Estimator
         /// </summary>
         private string stackAsString()
         {
-            string result = String.Join(" ", ModelStack.ToArray().Reverse());
-            return result;
+            return String.Join(" ", ModelStack.ToArray().Reverse());
         }
 
         private static List<string> operatorList = new List<string> { "+", ":" };
@@ -115,7 +114,7 @@ namespace Estimator
                 }
                 else
                 {
-                    ModelCovariates.Add(toAdd as string);
+                    ModelCovariates.Add(toAdd);
                     EventCovariateAdded?.Invoke(this, new TEventArgs<string>(toAdd));
                 }
             }

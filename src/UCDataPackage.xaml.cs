@@ -66,7 +66,7 @@ namespace Estimator
         {
             // Typed object, so the value is not checked here and the DataGrid binding receives it
             // as is.
-            get { return (object)GetValue(ItemsSourceProperty); }
+            get { return GetValue(ItemsSourceProperty); }
             set { this.SetValue(ItemsSourceProperty, value); }
         }
 
