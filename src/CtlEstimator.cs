@@ -41,17 +41,13 @@ namespace Estimator {
             return text;
         }
         /// <summary>
-        /// Returns the shared context. If getting it throws, the user is told, and the method
-        /// returns null.
+        /// Returns the shared context, with any stored path whose file is gone cleared. If that
+        /// throws, the user is told, and the method returns null.
         /// </summary>
         private DCEstimator getTheDCEstimator() {
              try {
                  DCEstimator ctx = DCEstimator.TheContext;
-                 if (ctx == null) {
-                     ctx = DCEstimator.TheContext;
-                 } else {
-                     ctx.checkPaths();
-                 }
+                 ctx.checkPaths();
                  return ctx;
              } catch (Exception x) {
                  MessageBox.Show("Unable to get a ContextPersistor.\n"+x.Message);
